@@ -31,6 +31,7 @@ namespace UnityEngine
             scene.Clear();
             coroutines.Clear();
             toDestroy.Clear();
+            Physics.touching.Clear();
             frame = 0;
             time = 0;
             quit = false;
@@ -61,7 +62,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Start once before an object's first Update, Update on each active behaviour, the
-        /// coroutines that are due, then destroys and scene loads at the frame's end.
+        /// coroutines that are due, contacts, then destroys and scene loads at the frame's end.
         /// </summary>
         public static void Frame()
         {
@@ -82,6 +83,7 @@ namespace UnityEngine
             {
                 if (time >= c.wake - 1e-6 && coroutines.Contains(c)) Step(c);
             }
+            Physics.Contacts();
             foreach (var g in toDestroy.Distinct().ToList())
             {
                 if (Remove(g)) Log($"gone {g.name}");
