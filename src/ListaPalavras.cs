@@ -33,8 +33,9 @@ public class ListaPalavras {
     }
 
     /// <summary>
-    /// Replaces the pool with the base set. This must run before AdicionarChar, which appends to
-    /// whatever pool exists, or trait slogans from the previous round would pile up.
+    /// Sets the word counter back to 0 and replaces the pool with the base set. This must run
+    /// before AdicionarChar, which appends to whatever pool exists, or trait slogans from the
+    /// previous round would pile up.
     /// </summary>
     public static void ResetRepertorio() //Reseta o contador e reabastece a lista.
     {
@@ -56,6 +57,7 @@ public class ListaPalavras {
             "ESTADO LAICO? SOMOS CRISTÃOS",
         };
         repertorio = tmp;
+        contadorPalavrasUsadas = 0;
     }
 
     /// <summary>

@@ -110,4 +110,15 @@ public class RoundTests
         Type("wait 0.02");
         Assert.Equal(1382, GameObject.FindGameObjectWithTag("PalavraTiro").GetComponent<TextMesh>().fontSize);
     }
+
+    [Fact]
+    public void ANewRoundStartsTheWordCounterAtZero()
+    {
+        Boot();
+        Load("NovaMain");
+        Type("wait 6", "esc", "wait 0.8");
+        Assert.True(ListaPalavras.contadorPalavrasUsadas > 0);
+        Type("ClicaConfirma");
+        Assert.Equal(0, ListaPalavras.contadorPalavrasUsadas);
+    }
 }
