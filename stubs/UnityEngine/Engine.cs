@@ -95,7 +95,7 @@ namespace UnityEngine
             time = ++frame / 60.0;
         }
 
-        static bool Runs(MonoBehaviour b) => b.enabled && b.gameObject.activeSelf && scene.Contains(b.gameObject);
+        static bool Runs(MonoBehaviour b) => b.enabled && b.gameObject.activeSelf;
 
         internal static void Call(MonoBehaviour b, string method, params object[] args)
         {
