@@ -18,7 +18,7 @@ public class Disclaimer : MonoBehaviour
     {
         obj = Instantiate(blackscreen);
         obj.GetComponentInChildren<Image>().CrossFadeAlpha(0.0f, 1.5f, true);
-        StartCoroutine(LoadSelectionScreen());
+        StartCoroutine("LoadSelectionScreen");
     }
 
     private void Update()

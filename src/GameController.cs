@@ -26,7 +26,7 @@ public class GameController : MonoBehaviour
     {
         // Needs an object tagged "Som" that has an AudioMain component.
         sonorizacao = GameObject.FindGameObjectWithTag("Som").GetComponent<AudioMain>();
-        StartCoroutine(GameStart());
+        StartCoroutine("GameStart");
         // The tutorial only plays until VoltaMenu or GameOver clears the flag.
         if (CharPicker.tutorial)
         {

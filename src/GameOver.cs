@@ -32,7 +32,7 @@ public class GameOver : MonoBehaviour
             ListaPalavras.frasesDerrota.RemoveAt(i);
         }
 
-        StartCoroutine(LoadSelectionScreen());
+        StartCoroutine("LoadSelectionScreen");
     }
 
     private void Update()

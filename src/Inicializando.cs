@@ -18,7 +18,7 @@ public class Inicializando : MonoBehaviour
     {
         obj = Instantiate(blackscreen);
         obj.GetComponentInChildren<Image>().CrossFadeAlpha(0.0f, 2.5f, true);
-        StartCoroutine(LoadSelectionScreen());
+        StartCoroutine("LoadSelectionScreen");
     }
 
     private void Update()

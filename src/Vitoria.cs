@@ -37,7 +37,7 @@ public class Vitoria : MonoBehaviour {
             }
         }
 
-        StartCoroutine(LoadSelectionScreen());
+        StartCoroutine("LoadSelectionScreen");
 
     }
 

@@ -97,17 +97,16 @@ namespace UnityEngine
 
         static bool Runs(MonoBehaviour b) => b.enabled && b.gameObject.activeSelf;
 
-        internal static void Call(MonoBehaviour b, string method, params object[] args)
+        internal static object Call(MonoBehaviour b, string method, params object[] args)
         {
-            b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            return b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 ?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, args, null);
         }
 
-        /// <summary>Runs the routine to its first yield at once; it is named after its method.</summary>
-        internal static Coroutine Run(Component owner, IEnumerator routine)
+        /// <summary>Runs the routine to its first yield at once; only one started by name has a name.</summary>
+        internal static Coroutine Run(Component owner, IEnumerator routine, string method = null)
         {
-            var type = routine.GetType().Name;
-            var c = new Coroutine { owner = owner, routine = routine, method = type.Substring(1, Math.Max(0, type.IndexOf('>') - 1)) };
+            var c = new Coroutine { owner = owner, routine = routine, method = method };
             coroutines.Add(c);
             Step(c);
             return c;

@@ -100,7 +100,9 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.Run(this, routine);
 
-        /// <summary>Stops this behaviour's coroutines made by the method of that name.</summary>
+        public Coroutine StartCoroutine(string methodName) => Engine.Run(this, (IEnumerator)Engine.Call(this, methodName), methodName);
+
+        /// <summary>Stops this behaviour's coroutines started by that name, as Unity does.</summary>
         public void StopCoroutine(string methodName) => Engine.Stop(this, methodName);
     }
 
