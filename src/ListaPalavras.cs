@@ -8,14 +8,14 @@ using UnityEngine;
 public class ListaPalavras {
 
     private static List<string> repertorio; //Todas as palavras que podem sair.
-    public static int contadorPalavrasUsadas; //PontuaÁ„o ser· igual a esse nÈmero * 30.
-    public static List<string> frasesVitoria; //Sorteadas caso vitÛria
+    public static int contadorPalavrasUsadas; //Pontuação será igual a esse número * 30.
+    public static List<string> frasesVitoria; //Sorteadas caso vitória
     public static List<string> frasesDerrota; // Idem para derrota
 
     /// <summary>
     /// Zero means every slogan of the round has been drawn.
     /// </summary>
-    public static int ItensTotais() //Retorna a quantidade de palavras restantes, para os cÛdigos de letra e nomes auxiliares.
+    public static int ItensTotais() //Retorna a quantidade de palavras restantes, para os códigos de letra e nomes auxiliares.
     {
         return repertorio.Count;
     }

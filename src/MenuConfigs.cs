@@ -35,7 +35,7 @@ public class MenuConfigs : MonoBehaviour {
     {
         if (mudouVolumeFX || mudouVolumeMusica)
         {
-            if (Input.GetMouseButtonUp(0) && canvas.activeSelf) //Checa se jÃ¡ mudou e se nÃ£o fechou o menu dps disso.
+            if (Input.GetMouseButtonUp(0) && canvas.activeSelf) //Checa se já mudou e se não fechou o menu dps disso.
             {
                 // Music is checked first. If both flags are set at one release, only the music
                 // sample plays, and the FX sample waits for the next release.

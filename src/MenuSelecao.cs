@@ -67,7 +67,7 @@ public class MenuSelecao : MonoBehaviour {
         AtualizaDificuldade();
     }
 
-    public void ClicaConfirma() //Reseta repertorio antes de comeÃ§ar o jogo novo. Funciona pq faz dps de todos cliques serem computados.
+    public void ClicaConfirma() //Reseta repertorio antes de começar o jogo novo. Funciona pq faz dps de todos cliques serem computados.
     {
         ListaPalavras.ResetRepertorio();
         ListaPalavras.AdicionarChar();
