@@ -18,9 +18,9 @@ public class GameController : MonoBehaviour
     AudioMain sonorizacao;
 
     GameObject obj;
-    int intTemp;
-    int intTemp2;
-    Transform temp;
+    int ultimoSpawn;
+    int spawnSorteado;
+    Transform pontoSpawn;
 
     void Start()
     {
@@ -123,12 +123,12 @@ public class GameController : MonoBehaviour
             // row come from the same point.
             do
             {
-                intTemp2 = Random.Range(0, ArraySpawns.Length);
-            } while (intTemp2 == intTemp);
+                spawnSorteado = Random.Range(0, ArraySpawns.Length);
+            } while (spawnSorteado == ultimoSpawn);
 
-            intTemp = intTemp2;
-            temp = ArraySpawns[intTemp].transform;
-            Instantiate(tiro, temp.position, Quaternion.identity);
+            ultimoSpawn = spawnSorteado;
+            pontoSpawn = ArraySpawns[ultimoSpawn].transform;
+            Instantiate(tiro, pontoSpawn.position, Quaternion.identity);
             yield return new WaitForSeconds(3.5f - CharPicker.dificuldade * 0.45f);
         }
 
@@ -145,10 +145,10 @@ public class GameController : MonoBehaviour
         obj = Instantiate(blackscreen);
         obj.GetComponentInChildren<Image>().CrossFadeAlpha(0.0f, 0f, true);
         obj.GetComponentInChildren<Image>().CrossFadeAlpha(1f, 1.4f, true);
-        GameObject[] temp = GameObject.FindGameObjectsWithTag("PalavraTiro");
-        for (int i = 0; i < temp.Length; i++)
+        GameObject[] palavras = GameObject.FindGameObjectsWithTag("PalavraTiro");
+        for (int i = 0; i < palavras.Length; i++)
         {
-            temp[i].GetComponent<GerenciadorPalavra>().FincadaTrue();
+            palavras[i].GetComponent<GerenciadorPalavra>().FincadaTrue();
         }
         yield return new WaitForSeconds(1.5f);
         SceneManager.LoadScene("GameOver");
@@ -164,46 +164,46 @@ public class GameController : MonoBehaviour
         obj = Instantiate(blackscreen);
         obj.GetComponentInChildren<Image>().CrossFadeAlpha(0.0f, 0f, true);
         obj.GetComponentInChildren<Image>().CrossFadeAlpha(1f, 1.4f, true);
-        GameObject[] temp = GameObject.FindGameObjectsWithTag("PalavraTiro");
-        for (int i = 0; i < temp.Length; i++)
+        GameObject[] palavras = GameObject.FindGameObjectsWithTag("PalavraTiro");
+        for (int i = 0; i < palavras.Length; i++)
         {
-            temp[i].GetComponent<GerenciadorPalavra>().FincadaTrue();
+            palavras[i].GetComponent<GerenciadorPalavra>().FincadaTrue();
         }
         yield return new WaitForSeconds(1.5f);
         SceneManager.LoadScene("Vitoria");
     }
 
-    public IEnumerator EscudoHit(GameObject obj)
+    public IEnumerator EscudoHit(GameObject palavra)
     {
         // The collider is turned off first so the same word can't register a second hit during
         // this flash.
-        obj.GetComponent<BoxCollider2D>().enabled = false;
-        TextMesh temp = obj.GetComponent<TextMesh>();
-        temp.color = new Color(1f, 1f, 1f, 0.8f);
+        palavra.GetComponent<BoxCollider2D>().enabled = false;
+        TextMesh texto = palavra.GetComponent<TextMesh>();
+        texto.color = new Color(1f, 1f, 1f, 0.8f);
         escudo2.color = new Color(1f, 1f, 1f, 0.7f);
         yield return new WaitForSeconds(0.02f);
         escudo2.color = new Color(1f, 1f, 1f, 0.6f);
         yield return new WaitForSeconds(0.02f);
-        temp.color = new Color(0.9f, 0.7f, 0.7f, 0.4f);
+        texto.color = new Color(0.9f, 0.7f, 0.7f, 0.4f);
         escudo2.color = new Color(1f, 1f, 1f, 0.4f);
         yield return new WaitForSeconds(0.02f);
         escudo2.color = new Color(1f, 1f, 1f, 0.2f);
         yield return new WaitForSeconds(0.02f);
-        temp.color = new Color(.7f, .3f, .3f, 0f);
+        texto.color = new Color(.7f, .3f, .3f, 0f);
         escudo2.color = new Color(1f, 1f, 1f, 0.05f);
         yield return new WaitForSeconds(0.02f);
         escudo2.color = new Color(0f, 0f, 0f, 0f);
-        Destroy(obj);
+        Destroy(palavra);
     }
 
     /// <summary>
     /// The word sticks into the character, the hit sprite and the damage apply, then the normal
     /// sprite returns and the word fades out.
     /// </summary>
-    public IEnumerator CharHit(GameObject obj, Movimento movimento)
+    public IEnumerator CharHit(GameObject palavra, Movimento movimento)
     {
-        obj.GetComponent<BoxCollider2D>().enabled = false;
-        TextMesh temp = obj.GetComponent<TextMesh>();
+        palavra.GetComponent<BoxCollider2D>().enabled = false;
+        TextMesh texto = palavra.GetComponent<TextMesh>();
         yield return new WaitForSeconds(0.03f);
         movimento.PreFincar();
         yield return new WaitForSeconds(0.11f);
@@ -212,13 +212,13 @@ public class GameController : MonoBehaviour
         GameObject.FindGameObjectWithTag("Player").GetComponent<CharSpriteManager>().AtualizaHit();
         GameObject.FindGameObjectWithTag("Brain").GetComponent<VidasCerebro>().TomaDano();
         yield return new WaitForSeconds(0.18f);
-        temp.color = new Color(temp.color.r, temp.color.g, temp.color.b, 0.8f);
+        texto.color = new Color(texto.color.r, texto.color.g, texto.color.b, 0.8f);
         GameObject.FindGameObjectWithTag("Player").GetComponent<CharSpriteManager>().AtualizaSprite();
         yield return new WaitForSeconds(0.03f);
-        temp.color = new Color(temp.color.r, temp.color.g, temp.color.b, 0.4f);
+        texto.color = new Color(texto.color.r, texto.color.g, texto.color.b, 0.4f);
         yield return new WaitForSeconds(0.03f);
-        temp.color = new Color(temp.color.r, temp.color.g, temp.color.b, 0f);
-        Destroy(obj);
+        texto.color = new Color(texto.color.r, texto.color.g, texto.color.b, 0f);
+        Destroy(palavra);
     }
 
     public void VoltaMenu()
