@@ -39,7 +39,7 @@ public class ListaPalavras {
     /// </summary>
     public static void ResetRepertorio() //Reseta o contador e reabastece a lista.
     {
-        List<string> tmp = new List<string>
+        repertorio = new List<string>
         {
             "PETRALHA TEM QUE MORRER",
             "ESQUERDOPATA",
@@ -56,7 +56,6 @@ public class ListaPalavras {
             "SÓ VOTO NELE PARA DERROTAR O PT",
             "ESTADO LAICO? SOMOS CRISTÃOS",
         };
-        repertorio = tmp;
         contadorPalavrasUsadas = 0;
     }
 
@@ -68,7 +67,7 @@ public class ListaPalavras {
     {
         if (CharPicker.mulher)
         {
-            List<string> tmp = new List<string>()
+            repertorio.AddRange(new List<string>()
             {
                 "NÃO ESTUPRO PORQUE NÃO MERECE",
                 "FRAQUEJEI, NASCEU MENINA",
@@ -76,21 +75,19 @@ public class ListaPalavras {
                 "SÓ MÃE E AVÓ É FÁBRICA DE DESAJUSTADO",
                 "MULHER GANHA MENOS POIS ENGRAVIDA"
 
-            };
-            repertorio.AddRange(tmp);
+            });
         }
 
         if (CharPicker.negro)
         {
-            List<string> tmp = new List<string>()
+            repertorio.AddRange(new List<string>()
             {
                 "AFRODESCENDENTE DE SETE ARROBAS",
                 "DÍVIDA HISTÓRICA? NÃO ESCRAVIZEI NINGUÉM",
                 "MINORIAS SE CURVAM OU SÃO ESMAGADAS",
                 "NÃO VOARIA NUM AVIÃO PILOTADO POR COTISTA",
                 "FILHO BEM EDUCADO NÃO NAMORA NEGRA"
-            };
-            repertorio.AddRange(tmp);
+            });
         }
 
         if (CharPicker.gay)
@@ -99,27 +96,25 @@ public class ListaPalavras {
             // one branch runs.
             if (CharPicker.mulher)
             {
-                List<string> tmp = new List<string>()
+                repertorio.AddRange(new List<string>()
                 {
                     "SUA MÃE NÃO TE ENSINOU A SER MULHER?",
                     "GAY NÃO É GENTE",
                     "NA FRENTE DOS MEUS FILHOS NÃO!",
                     "HOMOSSEXUALIDADE É FALTA DE PORRADA",
                     "SERIA INCAPAZ DE AMAR UM FILHO GAY",
-                };
-                repertorio.AddRange(tmp);
+                });
             }
             else
             {
-                List<string> tmp = new List<string>()
+                repertorio.AddRange(new List<string>()
                 {
                     "SEU PAI NÃO TE ENSINOU A SER HOMEM?",
                     "GAY NÃO É GENTE",
                     "DOIS HOMENS SE BEIJANDO? EU BATO",
                     "HOMOSSEXUALIDADE É FALTA DE PORRADA",
                     "SERIA INCAPAZ DE AMAR UM FILHO GAY",
-                };
-                repertorio.AddRange(tmp);
+                });
             }
 
         }

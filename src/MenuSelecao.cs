@@ -120,32 +120,30 @@ public class MenuSelecao : MonoBehaviour {
     /// </summary>
     void AtualizaSprite()
     {
-        bool tmp = true;
-
-        if (CharPicker.mulher == !tmp)
+        if (CharPicker.mulher == false)
         {
-            if (CharPicker.negro == !tmp)
+            if (CharPicker.negro == false)
             {
-                if (CharPicker.gay == !tmp) preview.sprite = listaSprites[1];
-                else if (CharPicker.gay == tmp) preview.sprite = listaSprites[0];
+                if (CharPicker.gay == false) preview.sprite = listaSprites[1];
+                else if (CharPicker.gay == true) preview.sprite = listaSprites[0];
             }
-            else if (CharPicker.negro == tmp)
+            else if (CharPicker.negro == true)
             {
-                if (CharPicker.gay == !tmp) preview.sprite = listaSprites[3];
-                else if (CharPicker.gay == tmp) preview.sprite = listaSprites[2];
+                if (CharPicker.gay == false) preview.sprite = listaSprites[3];
+                else if (CharPicker.gay == true) preview.sprite = listaSprites[2];
             }
         }
-        else if (CharPicker.mulher == tmp)
+        else if (CharPicker.mulher == true)
         {
-            if (CharPicker.negro == !tmp)
+            if (CharPicker.negro == false)
             {
-                if (CharPicker.gay == !tmp) preview.sprite = listaSprites[5];
-                else if (CharPicker.gay == tmp) preview.sprite = listaSprites[4];
+                if (CharPicker.gay == false) preview.sprite = listaSprites[5];
+                else if (CharPicker.gay == true) preview.sprite = listaSprites[4];
             }
-            else if (CharPicker.negro == tmp)
+            else if (CharPicker.negro == true)
             {
-                if (CharPicker.gay == !tmp) preview.sprite = listaSprites[7];
-                else if (CharPicker.gay == tmp) preview.sprite = listaSprites[6];
+                if (CharPicker.gay == false) preview.sprite = listaSprites[7];
+                else if (CharPicker.gay == true) preview.sprite = listaSprites[6];
             }
         }
     }

@@ -33,7 +33,7 @@ public class TextMeshSharpener : MonoBehaviour {
         var fs = 128f;
 
         textMesh.characterSize = cSize * Camera.main.orthographicSize / System.Math.Max(transform.localScale.x, transform.localScale.y);
-        textMesh.fontSize = (int)System.Math.Round((double)(fs / textMesh.characterSize));
+        textMesh.fontSize = (int)System.Math.Round(fs / textMesh.characterSize);
         lastPixelHeight = ph;
     }
 }
