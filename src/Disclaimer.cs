@@ -18,7 +18,7 @@ public class Disclaimer : MonoBehaviour
     {
         obj = Instantiate(blackscreen);
         obj.GetComponentInChildren<Image>().CrossFadeAlpha(0.0f, 1.5f, true);
-        StartCoroutine("LoadSelectionScreen");
+        StartCoroutine("LoadDisclaimer2");
     }
 
     private void Update()
@@ -28,7 +28,7 @@ public class Disclaimer : MonoBehaviour
         {
             if (Input.GetMouseButtonDown(0))
             {
-                StopCoroutine("LoadSelectionScreen");
+                StopCoroutine("LoadDisclaimer2");
                 SceneManager.LoadSceneAsync("Disclaimer2");
             }
         }
@@ -40,7 +40,7 @@ public class Disclaimer : MonoBehaviour
         
     }
 
-    IEnumerator LoadSelectionScreen()
+    IEnumerator LoadDisclaimer2()
     {
         // Total time is 4.3 s of viewing plus 2.1 s of fade before the scene loads.
         yield return new WaitForSeconds(4.3f);

@@ -18,7 +18,7 @@ public class Disclaimer2 : MonoBehaviour
     {
         obj = Instantiate(blackscreen);
         obj.GetComponentInChildren<Image>().CrossFadeAlpha(0.0f, 0.5f, true);
-        StartCoroutine("LoadSelectionScreen");
+        StartCoroutine("LoadNovaMain");
     }
 
     private void Update()
@@ -29,7 +29,7 @@ public class Disclaimer2 : MonoBehaviour
         {
             if (Input.GetMouseButtonDown(0))
             {
-                StopCoroutine("LoadSelectionScreen");
+                StopCoroutine("LoadNovaMain");
                 SceneManager.LoadSceneAsync("NovaMain");
             }
         }
@@ -41,7 +41,7 @@ public class Disclaimer2 : MonoBehaviour
 
     }
 
-    IEnumerator LoadSelectionScreen()
+    IEnumerator LoadNovaMain()
     {
         yield return new WaitForSeconds(4);
         Destroy(obj);

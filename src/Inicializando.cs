@@ -18,7 +18,7 @@ public class Inicializando : MonoBehaviour
     {
         obj = Instantiate(blackscreen);
         obj.GetComponentInChildren<Image>().CrossFadeAlpha(0.0f, 2.5f, true);
-        StartCoroutine("LoadSelectionScreen");
+        StartCoroutine("LoadDisclaimer");
     }
 
     private void Update()
@@ -28,7 +28,7 @@ public class Inicializando : MonoBehaviour
         {
             if (Input.GetMouseButtonDown(0))
             {
-                StopCoroutine("LoadSelectionScreen");
+                StopCoroutine("LoadDisclaimer");
                 SceneManager.LoadSceneAsync("Disclaimer");
             }
         }
@@ -40,7 +40,7 @@ public class Inicializando : MonoBehaviour
 
     }
 
-    IEnumerator LoadSelectionScreen()
+    IEnumerator LoadDisclaimer()
     {
         yield return new WaitForSeconds(3.5f);
         Destroy(obj);
