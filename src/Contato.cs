@@ -10,7 +10,7 @@ public class Contato : MonoBehaviour
     private bool um = false;
     private bool dois = false;
     private bool tres = false;
-    private int i = 0;
+    private int acertos = 0;
     private bool quatro = true;
 
     public void Voltar()
@@ -25,12 +25,12 @@ public class Contato : MonoBehaviour
         {
             um = true;
             quatro = false;
-            i = i + 1;
+            acertos = acertos + 1;
         }
         else
         {
             // A press out of order resets the count but keeps the step flags as they are.
-            i = 0;
+            acertos = 0;
         }
     }
 
@@ -40,11 +40,11 @@ public class Contato : MonoBehaviour
         {
             dois = true;
             um = false;
-            i = i + 1;
+            acertos = acertos + 1;
         }
         else
         {
-            i = 0;
+            acertos = 0;
         }
     }
 
@@ -54,11 +54,11 @@ public class Contato : MonoBehaviour
         {
             tres = true;
             dois = false;
-            i = i + 1;
+            acertos = acertos + 1;
         }
         else
         {
-            i = 0;
+            acertos = 0;
         }
     }
 
@@ -68,16 +68,16 @@ public class Contato : MonoBehaviour
         {
             quatro = true;
             tres = false;
-            i = i + 1;
+            acertos = acertos + 1;
         }
         else
         {
-            i = 0;
+            acertos = 0;
         }
 
-        // The scene only loads after 33 correct presses in a row, which is more than eight full
-        // cycles.
-        if (i > 32)
+        // Checked only here, so the scene loads at the first Quatro after 32 correct presses in a
+        // row: from the start, at the end of the ninth cycle.
+        if (acertos > 32)
         {
             SceneManager.LoadScene("asd");
         }
